@@ -1,5 +1,4 @@
 using P038_ODM_utility;
-using QRCoder;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
