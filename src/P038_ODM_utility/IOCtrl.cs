@@ -15,17 +15,17 @@ namespace P038_ODM_utility
     {
         // 外部DLL函数接口.
         [System.Runtime.InteropServices.DllImport("JsPrinterDll.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-        extern static int OpenComA(byte[] sendBuffer, int BaudRate);
+        extern static int OpenComA(byte[] portName, int BaudRate);
 
         /// <summary>
         /// Each native open call returns an int handle. Values below 1 are treated as failure, and
         /// the handle is passed to the matching write and close calls.
         /// </summary>
         [System.Runtime.InteropServices.DllImport("JsPrinterDll.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-        extern static int WriteCom(int hUsb, byte[] sendBuffer, int bufferSize);
+        extern static int WriteCom(int hCom, byte[] sendBuffer, int bufferSize);
 
         [System.Runtime.InteropServices.DllImport("JsPrinterDll.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-        extern static int CloseCom(int hUsb);
+        extern static int CloseCom(int hCom);
 
         [System.Runtime.InteropServices.DllImport("JsPrinterDll.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
         extern static int OpenUsb();
@@ -74,7 +74,7 @@ namespace P038_ODM_utility
         /// <summary>
         /// Native handle of the open device. Close resets it to 0, which means no handle.
         /// </summary>
-        private static int fs=0;
+        private static int handle=0;
         private static IOType iOType = IOType.USB;
 
         /// <summary>
@@ -118,21 +118,21 @@ namespace P038_ODM_utility
                     case IOType.COM:// 串口
                         {
                             if (useDLLCom)
-                                CloseCom(fs);
+                                CloseCom(handle);
                             else if (serialPort.IsOpen)
                                 serialPort.Close();
                             break;
                         }
                     case IOType.Net: // 网络
                         {
-                            if (fs > 0)
-                                CloseNetPor(fs);
+                            if (handle > 0)
+                                CloseNetPor(handle);
                             break;
                         }
                     case IOType.USB: // USB
                         {
-                            if (fs > 0)
-                                CloseUsb(fs);
+                            if (handle > 0)
+                                CloseUsb(handle);
                             break;
                         }
                 }
@@ -140,7 +140,7 @@ namespace P038_ODM_utility
 
             // Reset even when the native close call fails, so the class always ends up closed and
             // Close always returns true.
-            fs = 0;
+            handle = 0;
             _isOpen = false;
 
             return true;
@@ -177,10 +177,10 @@ namespace P038_ODM_utility
                             // The trailing zero byte ends the string for the native call.
                             comByte.Add(0);
 
-                            fs = OpenComA(comByte.ToArray(), baud);
+                            handle = OpenComA(comByte.ToArray(), baud);
                             // Returns before _isOpen is set, so a failed open leaves the class
                             // closed.
-                            if (fs < 1)
+                            if (handle < 1)
                                 return false;
                         }
                         else
@@ -214,16 +214,16 @@ namespace P038_ODM_utility
 
                         // Only the address is passed, so the port and timeout defaults of
                         // ConnectNetPortByIp apply.
-                        fs = ConnectNetPortByIp(System.Text.Encoding.ASCII.GetBytes(ioPar));
-                        if (fs < 1)
+                        handle = ConnectNetPortByIp(System.Text.Encoding.ASCII.GetBytes(ioPar));
+                        if (handle < 1)
                             return false;
 
                         break;
                     }
                 case IOType.USB: // USB
                     {
-                        fs = OpenUsb();
-                        if (fs < 1)
+                        handle = OpenUsb();
+                        if (handle < 1)
                             return false;
 
                         break;
@@ -253,7 +253,7 @@ namespace P038_ODM_utility
                     {
                         if(useDLLCom)
                         {
-                            iResult = WriteCom(fs, data, data.Length);
+                            iResult = WriteCom(handle, data, data.Length);
                         }
                         else
                         {
@@ -271,12 +271,12 @@ namespace P038_ODM_utility
                     }
                 case IOType.Net:// 网络
                     {
-                        iResult = WriteToNetPort(fs, data, data.Length);
+                        iResult = WriteToNetPort(handle, data, data.Length);
                         break;
                     }
                 case IOType.USB:// USB
                     {
-                        iResult = WriteUsb(fs, data, data.Length);
+                        iResult = WriteUsb(handle, data, data.Length);
                         break;
                     }
 

@@ -21,9 +21,9 @@ int OpenUsb(void) { return OpenDevice("USB"); }
 int WriteUsb(int hUsb, const void *sendBuffer, int bufferSize) { return write(hUsb, sendBuffer, bufferSize); }
 int CloseUsb(int hUsb) { return close(hUsb) == 0; }
 
-int OpenComA(const char *sendBuffer, int BaudRate) { return OpenDevice(sendBuffer); }
-int WriteCom(int hUsb, const void *sendBuffer, int bufferSize) { return write(hUsb, sendBuffer, bufferSize); }
-int CloseCom(int hUsb) { return close(hUsb) == 0; }
+int OpenComA(const char *portName, int BaudRate) { return OpenDevice(portName); }
+int WriteCom(int hCom, const void *sendBuffer, int bufferSize) { return write(hCom, sendBuffer, bufferSize); }
+int CloseCom(int hCom) { return close(hCom) == 0; }
 
 /* ip holds the address's ASCII text with no terminating zero: only digits and dots are read. */
 int ConnectNetPortByIp(const char *ip, int port, int Timeout)
