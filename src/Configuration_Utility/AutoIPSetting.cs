@@ -50,13 +50,13 @@ namespace Configuration_Utility
             {
                 if (adapter.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up)
                 {
-                    foreach (var ff in adapter.GetIPProperties().UnicastAddresses)
+                    foreach (var unicast in adapter.GetIPProperties().UnicastAddresses)
                     {
                         // The first non-loopback IPv4 address of each adapter that is up; the
                         // break keeps one address per adapter.
-                        if (ff.Address.ToString() != "127.0.0.1" && ff.Address.AddressFamily== System.Net.Sockets.AddressFamily.InterNetwork)
+                        if (unicast.Address.ToString() != "127.0.0.1" && unicast.Address.AddressFamily== System.Net.Sockets.AddressFamily.InterNetwork)
                         {
-                            Interfaces.Add(ff.Address);
+                            Interfaces.Add(unicast.Address);
                             break;
                         }
                     }
@@ -119,7 +119,7 @@ namespace Configuration_Utility
                             pic.gat = new IPAddress(new byte[4] { Response[27], Response[28], Response[29], Response[30] });
 
                             // Only 0x01 counts as enabled.
-                            pic.dhcp = Response[33] == 0x01 ? true : false;
+                            pic.dhcp = Response[33] == 0x01;
                             pic.card = Interface;
 
                             // Repeated replies with the same MAC, IP and adapter are listed once.
@@ -183,12 +183,12 @@ namespace Configuration_Utility
                 PrinterIPConfig pic = (PrinterIPConfig)lbPrinterMac.SelectedItem;
 
                 //MAC
-                Packet[10] = (byte)pic.mac[0];
-                Packet[11] = (byte)pic.mac[1];
-                Packet[12] = (byte)pic.mac[2];
-                Packet[13] = (byte)pic.mac[3];
-                Packet[14] = (byte)pic.mac[4];
-                Packet[15] = (byte)pic.mac[5];
+                Packet[10] = pic.mac[0];
+                Packet[11] = pic.mac[1];
+                Packet[12] = pic.mac[2];
+                Packet[13] = pic.mac[3];
+                Packet[14] = pic.mac[4];
+                Packet[15] = pic.mac[5];
 
                 Packet[16] = 0x00;
                 Packet[17] = 0x00;
