@@ -13,8 +13,7 @@ namespace P038_ODM_utility
             var qrGenerator = new QRCodeGenerator();
             QRCodeData qrCodeData = qrGenerator.CreateQrCode(data, eCCLevel);
             QRCode qrCode = new QRCode(qrCodeData);
-            Bitmap qrCodeImage = qrCode.GetGraphic(pixelsPerModule, Color.Black, Color.White,null);
-            return qrCodeImage;
+            return qrCode.GetGraphic(pixelsPerModule, Color.Black, Color.White,null);
         }
     }
 }
