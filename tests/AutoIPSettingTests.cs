@@ -1,6 +1,8 @@
 using Configuration_Utility;
 using IPAddressControlLib;
 using System;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 using static Tests.MainFormTests;
@@ -54,6 +56,23 @@ namespace Tests
             string[] printer = Printer();
             using (AutoIPSetting form = Search())
                 Assert.Equal(printer, Shown(form));
+        }
+
+        [Fact]
+        public void SearchThatCannotSendEndsReadyToSearchAgain()
+        {
+            Printer();
+            // With port 9000 held by another program, the bind fails, and the broadcast, sent from
+            // no address, finds no route.
+            using (Socket taken = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp) { ExclusiveAddressUse = true })
+            {
+                taken.Bind(new IPEndPoint(IPAddress.Any, 9000));
+                using (AutoIPSetting form = Search())
+                {
+                    Assert.True(Find<Button>(form, "btSearch").Enabled);
+                    Assert.Equal(Cursors.Default, form.Cursor);
+                }
+            }
         }
 
         [Fact]

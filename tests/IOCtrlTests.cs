@@ -24,11 +24,14 @@ namespace Tests
         [Fact]
         public void NetWritesReachTheListenerOnPort9100()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 9100);
+            // tests/run.sh gives this address, of eight characters, to the namespace that runs the
+            // tests: its bytes end where the array ends, so the DLL reads on past them unless
+            // Open adds the terminating zero.
+            TcpListener listener = new TcpListener(IPAddress.Parse("10.7.0.1"), 9100);
             listener.Start();
             try
             {
-                Assert.True(IOCtrl.Open(IOCtrl.IOType.Net, "127.0.0.1"));
+                Assert.True(IOCtrl.Open(IOCtrl.IOType.Net, "10.7.0.1"));
                 using (TcpClient printer = listener.AcceptTcpClient())
                 {
                     Assert.Equal(5, IOCtrl.Write(Encoding.ASCII.GetBytes("Hello")));

@@ -14,8 +14,8 @@ ip netns add printer
 ip link add vpc type veth peer name vpr
 ip link set vpc netns pc
 ip link set vpr netns printer
-ip -n pc addr add 10.77.0.1/24 dev vpc
-ip -n printer addr add 10.77.0.2/24 dev vpr
+ip -n pc addr add 10.7.0.1/24 dev vpc
+ip -n printer addr add 10.7.0.2/24 dev vpr
 for ns in pc:vpc printer:vpr; do
     ip -n "${ns%:*}" link set "${ns#*:}" up
     ip -n "${ns%:*}" link set lo up

@@ -91,7 +91,16 @@ namespace Configuration_Utility
                 EndPoint Receive = BroadcastIp;
                 btSearch.Enabled = false;
                 Cursor = Cursors.WaitCursor;
-                Socket.SendTo(Request, BroadcastIp);
+                try
+                {
+                    Socket.SendTo(Request, BroadcastIp);
+                }
+                catch (Exception)
+                {
+                    // Nothing can be sent on this adapter: the search goes on with the next one.
+                    Socket.Close();
+                    continue;
+                }
 
                 List<PrinterIPConfig> printIP = new List<PrinterIPConfig>();
 
@@ -213,11 +222,10 @@ namespace Configuration_Utility
                 //DHCP
                 Packet[32] = (byte)(cbDHCP.Checked ? 1 : 0);
 
+                //Send Packet
+                System.Net.Sockets.Socket Socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp);
                 try
                 {
-
-                    //Send Packet
-                    System.Net.Sockets.Socket Socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp);
                     // Binding to the adapter the printer was found on sends the broadcast out
                     // through that network. The MAC inside the packet picks the printer whatever
                     // its current address.
@@ -228,9 +236,15 @@ namespace Configuration_Utility
                     Socket.Bind(LocalIp);
 
                     Socket.SendTo(Packet, BroadcastIp);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+                finally
+                {
                     Socket.Close();
                 }
-                catch { }
             }
 
             return;

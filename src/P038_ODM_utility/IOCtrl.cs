@@ -213,8 +213,9 @@ namespace P038_ODM_utility
                             return false;
 
                         // Only the address is passed, so the port and timeout defaults of
-                        // ConnectNetPortByIp apply.
-                        handle = ConnectNetPortByIp(System.Text.Encoding.ASCII.GetBytes(ioPar));
+                        // ConnectNetPortByIp apply. The trailing zero byte ends the string for the
+                        // native call.
+                        handle = ConnectNetPortByIp(System.Text.Encoding.ASCII.GetBytes(ioPar + "\0"));
                         if (handle < 1)
                             return false;
 

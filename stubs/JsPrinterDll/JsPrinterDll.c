@@ -25,14 +25,10 @@ int OpenComA(const char *portName, int BaudRate) { return OpenDevice(portName); 
 int WriteCom(int hCom, const void *sendBuffer, int bufferSize) { return write(hCom, sendBuffer, bufferSize); }
 int CloseCom(int hCom) { return close(hCom) == 0; }
 
-/* ip holds the address's ASCII text with no terminating zero: only digits and dots are read. */
 int ConnectNetPortByIp(const char *ip, int port, int Timeout)
 {
-    char text[16] = { 0 };
     struct sockaddr_in address = { .sin_family = AF_INET, .sin_port = htons(port) };
-    for (int i = 0; i < 15 && (ip[i] == '.' || (ip[i] >= '0' && ip[i] <= '9')); i++)
-        text[i] = ip[i];
-    if (inet_pton(AF_INET, text, &address.sin_addr) != 1)
+    if (inet_pton(AF_INET, ip, &address.sin_addr) != 1)
         return -1;
 
     int fs = socket(AF_INET, SOCK_STREAM, 0);
